@@ -36,17 +36,17 @@ namespace CalveRel.Domain
             return true;
         }
 
-        public void CopyViewModelIntoDataBug(T viewModel, dynamic dataBug)
+        public void CopyViewModelIntoDataBug(T viewModel, dynamic dataBag)
         {
             var type = viewModel.GetType();
             foreach (var s in PROPERTIES)
             {
                 var property = type.GetProperty(s);
                 if (property == null) throw new ApplicationException("Invalid property " + s + " for " + type.Name);
-                dataBug[s] = property.GetValue(viewModel, new object[0]);
+                dataBag[s] = property.GetValue(viewModel, new object[0]);
             }
         }
-        public void CopyDataBugToViewModel(T viewModel,dynamic dataBug)
+        public void CopyDataBugToViewModel(T viewModel,dynamic dataBag)
         {
             var type = viewModel.GetType();
             foreach (var s in PROPERTIES)
@@ -56,7 +56,7 @@ namespace CalveRel.Domain
                 object value = null ;
                 
                 // Keys missing from the bag leave the view model's current value untouched.
-                if (dataBug.TryGetValue(s, out value))
+                if (dataBag.TryGetValue(s, out value))
                 {
                     property.SetValue(viewModel,value,new object[0]);
                 }
