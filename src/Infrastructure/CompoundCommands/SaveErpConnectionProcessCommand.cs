@@ -9,10 +9,10 @@ namespace CalveRel.Infrastructure.CompoundCommands
     {
         /// <summary>
         /// The success message names the system via the "%%DomainSystemDisplayName%%" placeholder;
-        /// finalCommand and peristCommand are passed to the base in that order.
+        /// finalCommand and persistCommand are passed to the base in that order.
         /// </summary>
-        public SaveErpConnectionProcessCommand(CommandBasicArgs<T> basicArgs, string systemName, ICommand finalCommand, ICommand peristCommand) :
-            base(basicArgs,Strings.ConnectionDataSaveWasSaved.Replace("%%DomainSystemDisplayName%%",systemName),finalCommand,peristCommand)
+        public SaveErpConnectionProcessCommand(CommandBasicArgs<T> basicArgs, string systemName, ICommand finalCommand, ICommand persistCommand) :
+            base(basicArgs,Strings.ConnectionDataSaveWasSaved.Replace("%%DomainSystemDisplayName%%",systemName),finalCommand,persistCommand)
         { }
     }
 }
